@@ -92,7 +92,6 @@ namespace DummyFileMaker.Tests
                     {
                         var args = new object[] { Message.Create(form.Handle, 0x0100, (IntPtr)Keys.F1, IntPtr.Zero), Keys.F1 };
                         Assert.True((bool)typeof(MainForm).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args));
-                        FormDriver.WaitUntil(() => true);
                     }).Where(box => box.StartsWith("ヘルプ|")).ToArray();
 
                     File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DummyFileMaker.chm"), chm, true);
