@@ -299,6 +299,10 @@ namespace DummyFileMaker
                 error = "総容量が大きすぎます。件数やサイズを見直してください。";
                 return false;
             }
+            catch (ArgumentException)
+            {
+                // ネットワーク共有などドライブ情報を取得できない場所では容量チェックを省く
+            }
 
             try
             {
@@ -322,6 +326,10 @@ namespace DummyFileMaker
             {
                 error = "総容量が大きすぎます。件数やサイズを見直してください。";
                 return false;
+            }
+            catch (ArgumentException)
+            {
+                // ネットワーク共有などドライブ情報を取得できない場所では容量チェックを省く
             }
 
             return true;
