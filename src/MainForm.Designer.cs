@@ -43,7 +43,7 @@ namespace DummyFileMaker
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.Label lblStatus;
-        private System.Windows.Forms.CheckBox cbCanOverwrite;
+        private System.Windows.Forms.CheckBox cbNoOverwrite;
         private System.Windows.Forms.Button btnDeleteFiles;
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace DummyFileMaker
             this.lblFolder = new System.Windows.Forms.Label();
 
             this.panelNaming = new System.Windows.Forms.Panel();
-            this.cbCanOverwrite = new System.Windows.Forms.CheckBox();
+            this.cbNoOverwrite = new System.Windows.Forms.CheckBox();
             this.txtBaseName = new System.Windows.Forms.TextBox();
             this.lblBaseName = new System.Windows.Forms.Label();
             this.nudStart = new System.Windows.Forms.NumericUpDown();
@@ -289,7 +289,7 @@ namespace DummyFileMaker
             // 
             // panelNaming
             // 
-            this.panelNaming.Controls.Add(this.cbCanOverwrite);
+            this.panelNaming.Controls.Add(this.cbNoOverwrite);
             this.panelNaming.Controls.Add(this.txtBaseName);
             this.panelNaming.Controls.Add(this.lblBaseName);
             this.panelNaming.Controls.Add(this.nudStart);
@@ -306,16 +306,16 @@ namespace DummyFileMaker
             this.panelNaming.Size = new System.Drawing.Size(720, 125);
             this.panelNaming.TabIndex = 3;
             // 
-            // cbCanOverwrite
+            // cbNoOverwrite
             // 
-            this.cbCanOverwrite.AutoSize = true;
-            this.cbCanOverwrite.Location = new System.Drawing.Point(18, 90);
-            this.cbCanOverwrite.Margin = new System.Windows.Forms.Padding(4);
-            this.cbCanOverwrite.Name = "cbCanOverwrite";
-            this.cbCanOverwrite.Size = new System.Drawing.Size(100, 19);
-            this.cbCanOverwrite.TabIndex = 5;
-            this.cbCanOverwrite.Text = "上書き禁止";
-            this.cbCanOverwrite.UseVisualStyleBackColor = true;
+            this.cbNoOverwrite.AutoSize = true;
+            this.cbNoOverwrite.Location = new System.Drawing.Point(18, 90);
+            this.cbNoOverwrite.Margin = new System.Windows.Forms.Padding(4);
+            this.cbNoOverwrite.Name = "cbNoOverwrite";
+            this.cbNoOverwrite.Size = new System.Drawing.Size(100, 19);
+            this.cbNoOverwrite.TabIndex = 5;
+            this.cbNoOverwrite.Text = "上書き禁止";
+            this.cbNoOverwrite.UseVisualStyleBackColor = true;
             // 
             // txtBaseName
             // 

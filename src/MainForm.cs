@@ -145,7 +145,7 @@ namespace DummyFileMaker
 
             // 上書き追加確認
             int existing = CountExistingTargets();
-            if (existing > 0 && cbCanOverwrite.Checked)
+            if (existing > 0 && cbNoOverwrite.Checked)
             {
                 string msg = (existing == 1)
                     ? "データがあります。上書きしてよろしいですか？"
@@ -669,7 +669,7 @@ namespace DummyFileMaker
             txtFixedHex.Text = IniFile.ReadString("General", "FixedHex", txtFixedHex.Text);
 
             // 上書き禁止
-            cbCanOverwrite.Checked = IniFile.ReadBool("General", "CanOverwrite", cbCanOverwrite.Checked);
+            cbNoOverwrite.Checked = IniFile.ReadBool("General", "CanOverwrite", cbNoOverwrite.Checked);
 
             // サイズ数値
             txtSize.Text = IniFile.ReadString("General", "SizeText", string.IsNullOrWhiteSpace(txtSize.Text) ? "1" : txtSize.Text);
@@ -711,7 +711,7 @@ namespace DummyFileMaker
 
             IniFile.WriteString("General", "SizeText", string.IsNullOrWhiteSpace(txtSize.Text) ? "1" : txtSize.Text.Trim());
 
-            IniFile.WriteBool("General", "CanOverwrite", cbCanOverwrite.Checked);
+            IniFile.WriteBool("General", "CanOverwrite", cbNoOverwrite.Checked);
 
             IniFile.WriteLong("General", "Count", (long)nudCount.Value);
 
@@ -770,7 +770,7 @@ namespace DummyFileMaker
             txtExtension.Text = "dat";
             txtBaseName.Text = "File";
             txtFolder.Text = System.Windows.Forms.Application.StartupPath; // default base_dir = StartupPath
-            cbCanOverwrite.Checked = false;
+            cbNoOverwrite.Checked = false;
 
             IniFile = new IniFile();
 

@@ -123,7 +123,7 @@ namespace DummyFileMaker.Tests
                 {
                     Fill(form);
                     form.Get<NumericUpDown>("nudCount").Value = 3;
-                    form.Get<CheckBox>("cbCanOverwrite").Checked = true;
+                    form.Get<CheckBox>("cbNoOverwrite").Checked = true;
                     File.WriteAllText(Path.Combine(_folder, "Dummy_007.bin"), "old");
                     File.WriteAllText(Path.Combine(_folder, "Dummy_008.bin"), "old");
 

@@ -29,7 +29,7 @@ namespace DummyFileMaker.Tests
                             form.Get<TextBox>("txtFixedHex").Text, form.Get<TextBox>("txtFixedHex").Enabled,
                             form.Get<TextBox>("txtNumberFormat").Text, form.Get<NumericUpDown>("nudCount").Value, form.Get<NumericUpDown>("nudStart").Value,
                             form.Get<TextBox>("txtExtension").Text, form.Get<TextBox>("txtBaseName").Text, form.Get<TextBox>("txtFolder").Text,
-                            form.Get<CheckBox>("cbCanOverwrite").Checked, form.Get<Button>("btnStart").Enabled, form.Get<Button>("btnCancel").Enabled,
+                            form.Get<CheckBox>("cbNoOverwrite").Checked, form.Get<Button>("btnStart").Enabled, form.Get<Button>("btnCancel").Enabled,
                         };
                         form.Close();
                     };

@@ -20,7 +20,7 @@ namespace DummyFileMaker.Tests
                 form.Get<RadioButton>("rbFixed").PerformClick();
                 form.Get<TextBox>("txtFixedHex").Text = "3C";
                 form.Get<TextBox>("txtSize").Text = "12";
-                form.Get<CheckBox>("cbCanOverwrite").Checked = true;
+                form.Get<CheckBox>("cbNoOverwrite").Checked = true;
                 form.Get<NumericUpDown>("nudCount").Value = 5;
                 form.Get<NumericUpDown>("nudStart").Value = 9;
                 form.Get<RadioButton>("rbGB").PerformClick();
@@ -36,7 +36,7 @@ namespace DummyFileMaker.Tests
                     Assert.True(again.Get<TextBox>("txtFixedHex").Enabled);
                     Assert.Equal("3C", again.Get<TextBox>("txtFixedHex").Text);
                     Assert.Equal("12", again.Get<TextBox>("txtSize").Text);
-                    Assert.True(again.Get<CheckBox>("cbCanOverwrite").Checked);
+                    Assert.True(again.Get<CheckBox>("cbNoOverwrite").Checked);
                     Assert.Equal(5m, again.Get<NumericUpDown>("nudCount").Value);
                     Assert.Equal(9m, again.Get<NumericUpDown>("nudStart").Value);
                     Assert.True(again.Get<RadioButton>("rbGB").Checked);
@@ -56,7 +56,7 @@ namespace DummyFileMaker.Tests
                 using (var form = FormDriver.Open())
                 {
                     Assert.Equal("File", form.Get<TextBox>("txtBaseName").Text);
-                    Assert.False(form.Get<CheckBox>("cbCanOverwrite").Checked);
+                    Assert.False(form.Get<CheckBox>("cbNoOverwrite").Checked);
                     Assert.Equal(1m, form.Get<NumericUpDown>("nudCount").Value);
                     Assert.Equal(1m, form.Get<NumericUpDown>("nudStart").Value);
                     Assert.True(form.Get<RadioButton>("rbKB").Checked);
