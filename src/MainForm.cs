@@ -50,7 +50,7 @@ namespace DummyFileMaker
                 if (hMenu != IntPtr.Zero)
                 {
                     AppendMenu(hMenu, MF_SEPARATOR, 0, string.Empty);
-                    AppendMenu(hMenu, MF_STRING, (uint)IDM_ABOUT, "バージョン情報(&A)...");
+                    AppendMenu(hMenu, MF_STRING, IDM_ABOUT, "バージョン情報(&A)...");
                 }
             }
             catch
@@ -262,7 +262,6 @@ namespace DummyFileMaker
                 return false;
             }
 
-            byte _;
             if (rbFixed.Checked && !TryParseHexByte(txtFixedHex.Text.Trim(), out _))
             {
                 error = "固定値は 00～FF の16進2桁で指定してください。";
@@ -675,10 +674,10 @@ namespace DummyFileMaker
             txtSize.Text = IniFile.ReadString("General", "SizeText", string.IsNullOrWhiteSpace(txtSize.Text) ? "1" : txtSize.Text);
 
             // 個数
-            nudCount.Value = Math.Max(nudCount.Minimum, Math.Min(nudCount.Maximum, (decimal)IniFile.ReadLong("General", "Count", (long)nudCount.Value)));
+            nudCount.Value = Math.Max(nudCount.Minimum, Math.Min(nudCount.Maximum, IniFile.ReadLong("General", "Count", (long)nudCount.Value)));
 
             // 開始番号（1以上）
-            nudStart.Value = Math.Max(nudStart.Minimum, Math.Min(nudStart.Maximum, (decimal)IniFile.ReadLong("General", "Start", (long)nudStart.Value)));
+            nudStart.Value = Math.Max(nudStart.Minimum, Math.Min(nudStart.Maximum, IniFile.ReadLong("General", "Start", (long)nudStart.Value)));
 
             // サイズ単位
             string unit = IniFile.ReadString("General", "Unit", (rbKB.Checked ? "KB" : "B"));
