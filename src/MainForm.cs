@@ -161,7 +161,7 @@ namespace DummyFileMaker
             _cts = new CancellationTokenSource();
             UpdateUiRunning();
 
-            // ★ 進捗リセット
+            // 進捗リセット
             progressBar.Value = 0;
             lblStatus.Text = "準備中...";
 
@@ -249,7 +249,7 @@ namespace DummyFileMaker
             {
                 bytes = checked(size * mult);
 
-                // ★ 1ファイル当たり最大 10TB（最小1B）
+                // 1ファイル当たり最大 10TB（最小1B）
                 if (bytes < 1 || bytes > MAX_TB_BYTES)
                 {
                     error = "ファイルサイズは 最大 10TB までです。";
@@ -348,7 +348,7 @@ namespace DummyFileMaker
 
                 if (!Directory.Exists(folder)) Directory.CreateDirectory(folder);
 
-                // ★ 全体進捗（作成済み件数）
+                // 全体進捗（作成済み件数）
                 progressBar.Minimum = 0;
                 progressBar.Maximum = (int)Math.Min(int.MaxValue, count);
                 progressBar.Value = 0;
@@ -368,7 +368,7 @@ namespace DummyFileMaker
 
                     await CreateFileAsync(full, fileBytes, ct);
 
-                    // ★ ファイル完了ごとに全体進捗を 1 進める
+                    // ファイル完了ごとに全体進捗を 1 進める
                     progressBar.Value = (int)Math.Min(int.MaxValue, i + 1);
                 }
 
@@ -377,7 +377,7 @@ namespace DummyFileMaker
                 MessageBox.Show(this, "すべてのファイルを作成しました。", "完了",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                // ★ 完了後は進捗を 0 に戻す
+                // 完了後は進捗を 0 に戻す
                 progressBar.Value = 0;
                 lblStatus.Text = "待機中";
 
@@ -387,7 +387,7 @@ namespace DummyFileMaker
             {
                 lblStatus.Text = "キャンセルされました";
 
-                // ★ キャンセル時も進捗を 0 に戻す
+                // キャンセル時も進捗を 0 に戻す
                 progressBar.Value = 0;
 
                 UpdateUiIdle();
@@ -397,7 +397,7 @@ namespace DummyFileMaker
                 lblStatus.Text = "エラー";
                 MessageBox.Show(this, ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                // ★ エラー時も進捗を 0 に戻す
+                // エラー時も進捗を 0 に戻す
                 progressBar.Value = 0;
 
                 UpdateUiIdle();
@@ -461,7 +461,7 @@ namespace DummyFileMaker
             var pb = this.progressBar;
             if (pb == null || pb.IsDisposed) return;
 
-            // ★ ハンドル未作成なら先に作成する
+            // ハンドル未作成なら先に作成する
             if (!pb.IsHandleCreated)
             {
                 try { var _ = pb.Handle; } catch { return; }
@@ -497,10 +497,10 @@ namespace DummyFileMaker
             }
         }
 
-        // ★進捗は 0.001% 単位（100000）で更新。速度性能は落とさない。
+        // 進捗は 0.001% 単位（100000）で更新。速度性能は落とさない。
         private async Task CreateFileAsync(string path, long bytes, CancellationToken ct)
         {
-            // ★ ProgressBar のスケールを PROGRESS_SCALE へ初期化
+            // ProgressBar のスケールを PROGRESS_SCALE へ初期化
             InitProgressBarForHugeFile(bytes);
 
             const int bufferSize = 1024 * 1024; // 1MB
@@ -554,7 +554,7 @@ namespace DummyFileMaker
                         written += toWrite;
                         remaining -= toWrite;
 
-                        // ★ 進捗：大きなファイルでも「ずっと空」に見えないように
+                        // 進捗：大きなファイルでも「ずっと空」に見えないように
                         //   0.001%（1/100000）単位で更新する
                         int units;
                         if (bytes <= 0)
@@ -569,7 +569,7 @@ namespace DummyFileMaker
                             units = (int)p;
                         }
 
-                        // ★ 速さ優先：50ms に 1 回、かつ進捗が変わった時だけ UI を叩く
+                        // 速さ優先：50ms に 1 回、かつ進捗が変わった時だけ UI を叩く
                         int nowTick = Environment.TickCount;
                         if (units != lastReportedUnits && unchecked(nowTick - lastReportTick) >= 50)
                         {
@@ -590,7 +590,7 @@ namespace DummyFileMaker
 
 
         // =========================
-        // HEXテキスト検証（仕様：1桁ならゼロパディング、それ以外の不正は false）
+        // HEXテキスト検証（1桁ならゼロパディング、それ以外の不正は false）
         // =========================
         private static bool TryParseHexByte(string text, out byte value)
         {
@@ -601,11 +601,11 @@ namespace DummyFileMaker
 
             text = text.Trim();
 
-            // 仕様：入力が1桁ならゼロパディング（F => 0F）
+            // 入力が1桁ならゼロパディング（F => 0F）
             if (text.Length == 1)
                 text = "0" + text;
 
-            // 仕様：2桁以外は不正
+            // 2桁以外は不正
             if (text.Length != 2)
                 return false;
 
@@ -728,7 +728,7 @@ namespace DummyFileMaker
         // =========================
         private void txtFixedHex_Leave(object sender, EventArgs e)
         {
-            // HEX入力検証（設計準拠）:
+            // HEX入力検証:
             // 空や不正値は 00 にする
             var t = txtFixedHex.Text.Trim();
             if (string.IsNullOrEmpty(t))
@@ -762,7 +762,7 @@ namespace DummyFileMaker
             rbRandom.Checked = true;
             txtFixedHex.Text = "00";
 
-            // 既定値（デフォルト値仕様）
+            // 既定値
             txtNumberFormat.Text = "0000"; // default: 0000
             nudCount.Value = 1;            // default: 1
             nudStart.Value = 1;            // 開始番号 default=1
